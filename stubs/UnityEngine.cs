@@ -33,7 +33,6 @@ namespace UnityEngine {
 			var copia = new GameObject(o.name + "(Clone)") { tag = o.tag, activo = o.activo };
 			copia.transform.position = position;
 			copia.transform.rotation = rotation;
-			copia.transform.localScale = o.transform.localScale;
 			foreach (var c in o.componentes.Where(c => !(c is Transform))) copia.Agrega(c.Copia());
 			return copia;
 		}
@@ -232,7 +231,7 @@ namespace UnityEngine {
 		public static float deltaTime, timeSinceLevelLoad, timeScale = 1;
 	}
 
-	public enum KeyCode { Escape = 27 }
+	public enum KeyCode { Escape }
 	public static class Input {
 		public static readonly HashSet<KeyCode> Pulsadas = new HashSet<KeyCode>();
 		public static bool GetKey(KeyCode key) => Pulsadas.Contains(key);
@@ -276,7 +275,7 @@ namespace UnityEngine {
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PlayMode { StopSameLayer, StopAll }
+	public enum PlayMode { StopAll }
 
 	public class ScriptableObject : Object { }
 	public class AudioClip : Object { }
