@@ -283,6 +283,9 @@ namespace UnityEngine {
 	public class Mesh : Object {
 		public Color[] colors;
 	}
+	public class MeshFilter : Component {
+		public Mesh sharedMesh;
+	}
 
 	public class AudioSource : Behaviour {
 		public readonly List<AudioClip> Sonados = new List<AudioClip>();
@@ -302,9 +305,6 @@ namespace UnityEngine {
 		public bool enabled = true;
 	}
 	public class BoxCollider : Collider { }
-	public class MeshCollider : Collider {
-		public Mesh sharedMesh;
-	}
 	public class Renderer : Component {
 		public bool enabled = true;
 	}

@@ -10,11 +10,11 @@ public class JuegoTests : Prueba {
 		var malla = new Mesh { colors = new[] { new Color(0, 0, 0) } };
 		var colores = new[] { new Color(1, 0, 0), new Color(0, 1, 0) };
 		var casa = Objeto("casa");
-		casa.AddComponent<MeshCollider>().sharedMesh = malla;
+		casa.AddComponent<MeshFilter>().sharedMesh = malla;
 		casa.AddComponent<VertexColorInitilizer>().vertexColor = new VertexColor { colors = colores };
 		var otra = new Mesh { colors = colores };
 		var vacia = Objeto("vacia");
-		vacia.AddComponent<MeshCollider>().sharedMesh = otra;
+		vacia.AddComponent<MeshFilter>().sharedMesh = otra;
 		vacia.AddComponent<VertexColorInitilizer>().vertexColor = new VertexColor { colors = new Color[0] };
 		Escena.Frame(1 / 60f);
 		Assert.Same(colores, malla.colors);

@@ -8,7 +8,7 @@ public class VertexColorInitilizer : MonoBehaviour {
     }
 
     public void ApplyVertexColor(){
-        MeshCollider mf = GetComponent<MeshCollider>();
+        MeshFilter mf = GetComponent<MeshFilter>();
 
         if(mf.sharedMesh == null || vertexColor == null || vertexColor.colors == null || vertexColor.colors.Length == 0) return;
         // Writes the shared mesh, so every object using that mesh gets these colours.
